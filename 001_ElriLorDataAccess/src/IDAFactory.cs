@@ -1,0 +1,32 @@
+namespace ElriLor.DataAccess
+{
+    using System.Configuration;
+
+    using System.Reflection;
+    public sealed class IDAFactory
+    {
+        /// <summary>
+        /// The provider name is read once, when the class is first used, so changing the DbProvider
+        /// setting needs an application restart to take effect.
+        /// </summary>
+        private static readonly string path = ConfigurationManager.AppSettings["DbProvider"];
+
+        private IDAFactory() { }
+
+        public static IBlog CreateBlogDbAccess()
+        {
+            // The assembly name doubles as the namespace prefix, so the provider type must live in
+            // a namespace equal to its assembly name.
+            string className = path + ".ElriLorDataProvider";
+            // A missing type makes CreateInstance return null; the cast then passes and callers
+            // get a null provider.
+            return (IBlog)Assembly.Load(path).CreateInstance(className);
+        }
+
+        public static IPlus CreatePlusDbAccess()
+        {
+            string className = path + ".CSPlusDataProvider";
+            return (IPlus)Assembly.Load(path).CreateInstance(className);
+        }
+    }
+}
