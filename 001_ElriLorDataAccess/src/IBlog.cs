@@ -1,4 +1,4 @@
-namespace ElriLor.DataAccess
+namespace ElriLor.ProviderDbFactory
 {
     using System.Collections.Generic;
 

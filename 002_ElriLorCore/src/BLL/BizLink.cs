@@ -42,7 +42,7 @@ namespace ElriLor.Core.BLL
         /// <returns></returns>
         public List<LinkInfo> GetList()
         {
-            return dal.GetList();
+            return (List<LinkInfo>)dal.GetList();
         }
 
         public RoleInfo RoleInfo

@@ -50,7 +50,7 @@ namespace ElriLor.Core.DAL
         /// </summary>
         /// <returns></returns>
         public List<AdminInfo> GetList(){
-            return IDAL.GetAdminList();
+            return (List<AdminInfo>)IDAL.GetAdminList();
         }
         /// <summary>
         /// 分页获取列表

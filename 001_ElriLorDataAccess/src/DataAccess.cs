@@ -1,9 +1,9 @@
-namespace ElriLor.DataAccess
+namespace ElriLor.ProviderDbFactory
 {
     using System.Configuration;
 
     using System.Reflection;
-    public sealed class IDAFactory
+    public sealed class DataAccess
     {
         /// <summary>
         /// The provider name is read once, when the class is first used, so changing the DbProvider
@@ -11,7 +11,7 @@ namespace ElriLor.DataAccess
         /// </summary>
         private static readonly string path = ConfigurationManager.AppSettings["DbProvider"];
 
-        private IDAFactory() { }
+        private DataAccess() { }
 
         public static IBlog CreateBlogDbAccess()
         {
