@@ -46,8 +46,9 @@ namespace ElriLor.Models
         public ExceptionInfo(int value, string title, string exception, string description)
             : this(value, title)
         {
-            // Assigned after the chained two-argument constructor has run, so this exception value
-            // is the one kept.
+            // The chained two-argument constructor stores title as the exception text; the title
+            // and the exception text are set here.
+            _title = title;
             _message = description;
             _exception = exception;
         }

@@ -56,5 +56,15 @@ namespace ElriLor.Core.BLL
         {
             return dal.Login(userName, userPass, userIp); 
         }
+
+        public RoleInfo RoleInfo
+        {
+            set { _roleInfo = value; }
+        }
+
+        public ExceptionInfo ExceptionInfo
+        {
+            get { return _exceptionInfo; }
+        }
     }
 }
