@@ -452,7 +452,7 @@ namespace ElriLor.Data.OleProvider
             {
                 pageInfo.Records = Convert.ToInt32(OleHelper.ExecuteScalar("select count(*) from " + from + where, null));
             }
-            pageInfo.Pages = (pageInfo.Records + pageInfo.PageSize - 1) / pageInfo.PageSize;
+            pageInfo.Pages = Math.Max(1, (pageInfo.Records + pageInfo.PageSize - 1) / pageInfo.PageSize);
 
             List<T> list = new List<T>();
             int skip = (pageInfo.PageIndex - 1) * pageInfo.PageSize;

@@ -28,6 +28,7 @@ namespace ElriLor.Models
         private CountInfo _count;
         private List<BlogInfo> _blogList;
         private List<TagInfo> _tagList;
+        private List<UserInfo> _userList;
         /// <summary>
         /// Holds the request timer; since RunStaus starts timing when it is built, one should be
         /// created per request.
@@ -189,6 +190,15 @@ namespace ElriLor.Models
         {
             get { return _tagList; }
             set { _tagList = value; }
+        }
+
+        /// <summary>
+        /// 用户列表
+        /// </summary>
+        public List<UserInfo> UserList
+        {
+            get { return _userList; }
+            set { _userList = value; }
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the maker's TelriNia.Common library (not served by any registry): XML serialization helpers.
 using System;
 using System.IO;
+using System.Text;
 using System.Xml.Serialization;
 
 namespace TelriNia.Common.Utility
@@ -13,12 +14,12 @@ namespace TelriNia.Common.Utility
         private Serializer() { }
 
         /// <summary>
-        /// Serializes an object to XML text.
+        /// Serializes an object to XML text; its declaration names UTF-8, the encoding pages send.
         /// </summary>
         public static string XmlSerializerToXml(object obj)
         {
             XmlSerializer serializer = new XmlSerializer(obj.GetType());
-            using (StringWriter writer = new StringWriter())
+            using (StringWriter writer = new Utf8StringWriter())
             {
                 serializer.Serialize(writer, obj);
                 return writer.ToString();
@@ -34,6 +35,14 @@ namespace TelriNia.Common.Utility
             using (StringReader reader = new StringReader(xml))
             {
                 return serializer.Deserialize(reader);
+            }
+        }
+
+        private class Utf8StringWriter : StringWriter
+        {
+            public override Encoding Encoding
+            {
+                get { return Encoding.UTF8; }
             }
         }
     }
