@@ -124,6 +124,7 @@ namespace ElriLor.Data.OleProvider
 
         public IList<TagInfo> GetTagList(PageInfo pageInfo, string condition, string orderBy)
         {
+            _pageInfo = pageInfo;
             return GetPage(pageInfo, "*", "Tag", condition, orderBy, ToTag);
         }
 
@@ -201,6 +202,7 @@ namespace ElriLor.Data.OleProvider
 
         public IList<BlogInfo> GetBlogList(PageInfo pageInfo, string condition, string orderBy)
         {
+            _pageInfo = pageInfo;
             return GetPage(pageInfo, "Blog.*, (select Name from Sort where Sort.SortId = Blog.SortId) as SortName", "Blog", condition, orderBy, delegate(OleDbDataReader dr)
             {
                 return new BlogInfo(ToInt(dr["BlogId"]), dr["Title"] as string, ToInt(dr["UserId"]), dr["NickName"] as string, ToInt(dr["From"]), dr["Summary"] as string,
@@ -268,6 +270,7 @@ namespace ElriLor.Data.OleProvider
 
         public IList<CommentInfo> GetCommentList(PageInfo pageInfo, string condition, string orderBy)
         {
+            _pageInfo = pageInfo;
             return GetPage(pageInfo, "*", "Comment", condition, orderBy, ToComment);
         }
 
@@ -309,6 +312,7 @@ namespace ElriLor.Data.OleProvider
 
         public IList<UserInfo> GetUserList(PageInfo pageInfo, string condition, string orderBy)
         {
+            _pageInfo = pageInfo;
             return GetPage(pageInfo, UserSelect, UserFrom, condition, orderBy, ToUser);
         }
 
@@ -351,6 +355,7 @@ namespace ElriLor.Data.OleProvider
 
         public IList<IpInfo> GetIpList(PageInfo pageInfo, string condition, string orderBy)
         {
+            _pageInfo = pageInfo;
             return GetPage(pageInfo, "*", "Ip", condition, orderBy, delegate(OleDbDataReader dr)
             {
                 return new IpInfo(ToInt(dr["Id"]), Convert.ToDouble(dr["Ip1"]), Convert.ToDouble(dr["Ip2"]), dr["Country"] as string, dr["City"] as string);
@@ -443,9 +448,8 @@ namespace ElriLor.Data.OleProvider
         /// Reads one page: counts Records when it is 0, sets Pages, then skips the rows of the
         /// earlier pages and reads PageSize rows.
         /// </summary>
-        private IList<T> GetPage<T>(PageInfo pageInfo, string select, string from, string condition, string orderBy, Converter<OleDbDataReader, T> toModel)
+        internal static IList<T> GetPage<T>(PageInfo pageInfo, string select, string from, string condition, string orderBy, Converter<OleDbDataReader, T> toModel)
         {
-            _pageInfo = pageInfo;
             string where = string.IsNullOrEmpty(condition) || condition.Trim().Length == 0 ? "" : " where " + condition;
             string order = string.IsNullOrEmpty(orderBy) || orderBy.Trim().Length == 0 ? "" : " order by " + orderBy;
             if (pageInfo.Records == 0)
@@ -468,7 +472,7 @@ namespace ElriLor.Data.OleProvider
             return list;
         }
 
-        private static OleDbParameter[] Params(params object[] values)
+        internal static OleDbParameter[] Params(params object[] values)
         {
             OleDbParameter[] parms = new OleDbParameter[values.Length];
             for (int i = 0; i < values.Length; i++)
@@ -488,7 +492,7 @@ namespace ElriLor.Data.OleProvider
             return role == null ? 0 : role.RoleId;
         }
 
-        private static int ToInt(object value)
+        internal static int ToInt(object value)
         {
             return value == DBNull.Value ? 0 : Convert.ToInt32(value);
         }
@@ -498,7 +502,7 @@ namespace ElriLor.Data.OleProvider
             return value != DBNull.Value && Convert.ToBoolean(value);
         }
 
-        private static DateTime ToDate(object value)
+        internal static DateTime ToDate(object value)
         {
             return value == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(value);
         }

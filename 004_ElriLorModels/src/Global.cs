@@ -29,6 +29,7 @@ namespace ElriLor.Models
         private List<BlogInfo> _blogList;
         private List<TagInfo> _tagList;
         private List<UserInfo> _userList;
+        private List<GbookInfo> _gbookList;
         /// <summary>
         /// Holds the request timer; since RunStaus starts timing when it is built, one should be
         /// created per request.
@@ -199,6 +200,15 @@ namespace ElriLor.Models
         {
             get { return _userList; }
             set { _userList = value; }
+        }
+
+        /// <summary>
+        /// 留言列表
+        /// </summary>
+        public List<GbookInfo> GbookList
+        {
+            get { return _gbookList; }
+            set { _gbookList = value; }
         }
     }
 }

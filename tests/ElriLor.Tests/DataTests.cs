@@ -217,3 +217,26 @@ namespace ElriLor.Tests
         }
     }
 }
+
+namespace ElriLor.Tests
+{
+    public class GbookTests : DatabaseTest
+    {
+        [Fact]
+        public void MessagesAreSavedAndPagedNewestFirst()
+        {
+            BizGbook biz = new BizGbook();
+            for (int i = 1; i <= 11; i++)
+            {
+                GbookInfo info = new GbookInfo("留言" + i, "内容", "127.0.0.1", "访客", "", "", "");
+                info.PostTime = DateTime.Now;
+                Assert.Equal(1, biz.Save(info));
+            }
+            List<GbookInfo> first = biz.GetList(1, "", " Id desc ");
+            Assert.Equal(10, first.Count);
+            Assert.Equal("留言11", first[0].Title);
+            Assert.Equal(2, biz.PageInfo.Pages);
+            Assert.Equal("留言1", Assert.Single(biz.GetList(2, "", " Id desc ")).Title);
+        }
+    }
+}

@@ -17,12 +17,16 @@ namespace ElriLor.Core.BLL
         public int Save(GbookInfo model)
         {
             int result=0;
+            result = dal.InsertGbook(model);
             return result;
         }
 
         public List<GbookInfo> GetList(int pageIndex, string condition, string orderBy)
         {
-            return null;
+            _pageInfo = new PageInfo(pageIndex, pageSize);
+            List<GbookInfo> list = (List<GbookInfo>)dal.GetGbookList(_pageInfo, condition, orderBy);
+            _pageInfo.BuildPage();
+            return list;
         }
 
         public PageInfo PageInfo

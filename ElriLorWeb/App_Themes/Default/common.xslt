@@ -12,7 +12,7 @@
     <h1><a href="Index.aspx"><xsl:value-of select="Setting/BlogName" /></a></h1>
     <p><xsl:value-of select="Setting/BlogTitle" /></p>
     <p>
-      <a href="Index.aspx">首页</a> | <a href="Admin.aspx">管理</a>
+      <a href="Index.aspx">首页</a> | <a href="Gbook.aspx">留言板</a> | <a href="Admin.aspx">管理</a>
       <xsl:if test="MyInfo"> | <xsl:value-of select="MyInfo/NickName" /> <a href="Admin.aspx?action=logout">退出</a></xsl:if>
     </p>
     <xsl:if test="Setting/Announce != ''"><p><xsl:value-of select="Setting/Announce" /></p></xsl:if>
