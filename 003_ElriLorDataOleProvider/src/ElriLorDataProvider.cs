@@ -450,8 +450,8 @@ namespace ElriLor.Data.OleProvider
         /// </summary>
         internal static IList<T> GetPage<T>(PageInfo pageInfo, string select, string from, string condition, string orderBy, Converter<OleDbDataReader, T> toModel)
         {
-            string where = string.IsNullOrEmpty(condition) || condition.Trim().Length == 0 ? "" : " where " + condition;
-            string order = string.IsNullOrEmpty(orderBy) || orderBy.Trim().Length == 0 ? "" : " order by " + orderBy;
+            string where = string.IsNullOrWhiteSpace(condition) ? "" : " where " + condition;
+            string order = string.IsNullOrWhiteSpace(orderBy) ? "" : " order by " + orderBy;
             if (pageInfo.Records == 0)
             {
                 pageInfo.Records = Convert.ToInt32(OleHelper.ExecuteScalar("select count(*) from " + from + where, null));

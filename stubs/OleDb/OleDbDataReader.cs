@@ -23,11 +23,6 @@ namespace System.Data.OleDb
             return _reader.Read();
         }
 
-        public void Close()
-        {
-            _reader.Close();
-        }
-
         public void Dispose()
         {
             _reader.Close();
