@@ -13,8 +13,9 @@ namespace ElriLor.Data.OleProvider
         //数据库连接字符串(web.config来配置)，可以动态更改connectionString支持多数据库.		
         private static string _connString = null;
         /// <summary>
-        /// This count is static and shared by every caller in the application domain.
+        /// This count is kept per thread, so each request counts its own queries.
         /// </summary>
+        [ThreadStatic]
         private static int _querys = 0;
         private OleHelper() { }
         /// <summary>

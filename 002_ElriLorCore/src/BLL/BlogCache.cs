@@ -79,7 +79,7 @@ namespace ElriLor.Core.BLL
 
                 return _blogSortList;
             }
-            set { _blogSortList = null; }
+            set { _blogSortList = value; }
         }
 
         public static List<LinkInfo> LinkList

@@ -40,7 +40,10 @@ namespace ElriLor.Core.BLL
             CountInfo c = BlogCache.BlogCount;
             runstatus.Querys = dal.Querys;
             runstatus.BaseQueryString = _baseUrl;
-            c.Visits += 1;
+            lock (c)
+            {
+                c.Visits += 1;
+            }
 
             _global.BlogCount = c;
             _global.RunStatus = runstatus;   

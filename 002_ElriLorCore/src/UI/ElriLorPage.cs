@@ -98,7 +98,10 @@ namespace ElriLor.Core.UI
         {
             get
             {
-                _pageIndex = GetIntValue("page");
+                if (_pageIndex <= 0)
+                {
+                    _pageIndex = GetIntValue("page");
+                }
                 if (_pageIndex <= 0)
                 {
                     return 1;
@@ -223,12 +226,12 @@ namespace ElriLor.Core.UI
 
         protected void ToHtml(Global global, bool isOutXml)
         {
-            ToHtml(global, null, isOutXml);
+            ToHtml(global, Path.GetFileNameWithoutExtension(Request.Path).ToLower() + ".xslt", isOutXml);
         }
 
         protected void ToHtml(Global global)
         {
-            ToHtml(global, null, false);
+            ToHtml(global, Path.GetFileNameWithoutExtension(Request.Path).ToLower() + ".xslt", false);
         }
 
         protected void ToXml(Global global)
