@@ -216,10 +216,7 @@ namespace ElriLor.Models
         /// </summary>
         public string CloseReason
         {
-            // Returns null unless the blog is closed. XmlSerializer leaves out null members, so
-            // the reason is only written while IsClose is true, and a later read keeps the
-            // constructor default.
-            get { return _isClose ? _closeBlogReason : null; }
+            get { return _closeBlogReason; }
             set { _closeBlogReason = value; }
         }
 
@@ -228,9 +225,7 @@ namespace ElriLor.Models
         /// </summary>
         public string CloseGbookReason
         {
-            // Same rule as CloseReason: the value is only returned, and only serialized, while
-            // IsCloseGbook is true.
-            get { return _isCloseGbook ? _closeGbookReason : null; }
+            get { return _closeGbookReason; }
             set { _closeGbookReason = value; }
         }
 

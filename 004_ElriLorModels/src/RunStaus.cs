@@ -77,10 +77,10 @@ namespace ElriLor.Models
             {
                 var ts = DateTime.Now - _beginTime;
 
-                // Recomputed on every read from the Minutes, Seconds and Milliseconds parts only.
-                // Example: 1 min 2 s 500 ms gives 60 + 2 + 0.5 = 62.5. A setter value is replaced
-                // at the next read.
-                _processTime = ts.Minutes * 60 + ts.Seconds + ts.Milliseconds / 1000.0;
+                // Recomputed on every read from the whole minutes, Seconds and Milliseconds.
+                // Example: 1 h 1 min 2 s 500 ms gives 3660 + 2 + 0.5 = 3662.5. A setter value is
+                // replaced at the next read.
+                _processTime = (int)ts.TotalMinutes * 60 + ts.Seconds + ts.Milliseconds / 1000.0;
 
                 return _processTime;
             }
@@ -114,7 +114,7 @@ namespace ElriLor.Models
             // recomputes anyway.
             var ts = DateTime.Now - _beginTime;
 
-            _processTime = ts.Minutes * 60 + ts.Seconds + ts.Milliseconds / 1000.0;
+            _processTime = (int)ts.TotalMinutes * 60 + ts.Seconds + ts.Milliseconds / 1000.0;
         }
         #endregion
 

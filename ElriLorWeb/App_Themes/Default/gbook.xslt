@@ -9,7 +9,7 @@
       <body>
         <xsl:call-template name="top" />
         <h2>留言板</h2>
-        <xsl:if test="Setting/CloseGbookReason">
+        <xsl:if test="Setting/IsCloseGbook = 'true'">
           <p><xsl:value-of select="Setting/CloseGbookReason" /></p>
         </xsl:if>
         <xsl:for-each select="GbookList/GbookInfo">
@@ -23,7 +23,7 @@
           </div>
         </xsl:for-each>
         <xsl:apply-templates select="PageList" />
-        <xsl:if test="not(Setting/CloseGbookReason)">
+        <xsl:if test="Setting/IsCloseGbook != 'true'">
           <h3>我要留言</h3>
           <form method="post" action="Gbook.aspx">
             <p>标题：<input name="Title" size="40" /></p>

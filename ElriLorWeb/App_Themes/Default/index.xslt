@@ -10,7 +10,7 @@
         <xsl:call-template name="top" />
         <div style="float:left;width:70%">
           <xsl:choose>
-            <xsl:when test="Setting/CloseReason">
+            <xsl:when test="Setting/IsClose = 'true'">
               <p><xsl:value-of select="Setting/CloseReason" /></p>
             </xsl:when>
             <xsl:when test="Blog">
