@@ -231,7 +231,7 @@ namespace ElriLor.Core.UI
 
         protected void ToHtml(Global global)
         {
-            ToHtml(global, Path.GetFileNameWithoutExtension(Request.Path).ToLower() + ".xslt", false);
+            ToHtml(global, false);
         }
 
         protected void ToXml(Global global)
