@@ -31,10 +31,10 @@ namespace ElriLor.Models
         private List<UserInfo> _userList;
         private List<GbookInfo> _gbookList;
         /// <summary>
-        /// Holds the request timer; since RunStaus starts timing when it is built, one should be
+        /// Holds the request timer; since RunStatus starts timing when it is built, one should be
         /// created per request.
         /// </summary>
-        private RunStaus _runstatus;
+        private RunStatus _runstatus;
         private BlogInfo _blog;
         private List<CommentInfo> _commentList;
         /// <summary>
@@ -169,7 +169,7 @@ namespace ElriLor.Models
         /// <summary>
         /// Blog运行状态
         /// </summary>
-        public RunStaus RunStatus
+        public RunStatus RunStatus
         {
             get { return _runstatus; }
             set { _runstatus = value; }

@@ -11,7 +11,7 @@ namespace ElriLor.Core.BLL
         private Global _global = null;
         private string _baseUrl;
 
-        private RunStaus runstatus;
+        private RunStatus runstatus;
         private ExceptionInfo _exceptionInfo;
 
         public BizTemp()
@@ -22,7 +22,7 @@ namespace ElriLor.Core.BLL
         public void Run_Begin()
         {
             dal.Querys = 0;
-            runstatus = new RunStaus();
+            runstatus = new RunStatus();
             _exceptionInfo = new ExceptionInfo();
 
             _global = new Global();

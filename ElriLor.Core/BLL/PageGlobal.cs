@@ -8,13 +8,13 @@ namespace ElriLor.Core.BLL
         private readonly static IBlog dal = DataAccess.CreateBlogDbAccess();
 
 
-        private RunStaus runstatus;
+        private RunStatus runstatus;
         private Global _global = new Global();
         private string _baseUrl = "?";
 
         public PageGlobal()
         {     
-            runstatus = new RunStaus();
+            runstatus = new RunStatus();
             dal.Querys = 0;
             _global.Setting = BlogCache.BlogSetting;
             _global.BlogSortList = BlogCache.BlogSortList;

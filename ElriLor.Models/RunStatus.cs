@@ -6,14 +6,14 @@ namespace ElriLor.Models
     /// Blog运行状态数据
     /// </summary>
     [Serializable]
-    public class RunStaus
+    public class RunStatus
     {
         #region     构造函数
         /// <summary>
         /// Creating an instance starts the timer, because _beginTime is set by its field
         /// initializer.
         /// </summary>
-        public RunStaus()
+        public RunStatus()
         {
         }
         #endregion
