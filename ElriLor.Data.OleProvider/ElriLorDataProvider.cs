@@ -246,7 +246,7 @@ namespace ElriLor.Data.OleProvider
             return OleHelper.ExecuteNonQuery("delete from Blog where BlogId = ?", Params(blogId));
         }
 
-        public int UpdateBlogCommnetCount(int blogId)
+        public int UpdateBlogCommentCount(int blogId)
         {
             int comments = Convert.ToInt32(OleHelper.ExecuteScalar("select count(*) from Comment where BlogId = ?", Params(blogId)));
             return OleHelper.ExecuteNonQuery("update Blog set Comments = ? where BlogId = ?", Params(comments, blogId));
@@ -292,9 +292,9 @@ namespace ElriLor.Data.OleProvider
                 Params(model.BlogId, model.Content, model.PostTime, model.PostIp, model.UserId, model.NickName, model.CommentId));
         }
 
-        public int DeleteComment(int commandId)
+        public int DeleteComment(int commentId)
         {
-            return OleHelper.ExecuteNonQuery("delete from Comment where CommentId = ?", Params(commandId));
+            return OleHelper.ExecuteNonQuery("delete from Comment where CommentId = ?", Params(commentId));
         }
 
         #endregion

@@ -87,16 +87,16 @@ namespace ElriLor.Data.OleProvider
         /// 获得首行首列的结果集
         /// </summary>
         /// <param name="cmdText"></param>
-        /// <param name="cmdParsms"></param>
+        /// <param name="cmdParms"></param>
         /// <returns></returns>
-        public static object ExecuteScalar(string cmdText, OleDbParameter[] cmdParsms)
+        public static object ExecuteScalar(string cmdText, OleDbParameter[] cmdParms)
         {
             // The statement is logged before it runs, so failing statements are logged too.
             ExecLog(cmdText);
             OleDbCommand cmd = new OleDbCommand();
             using (OleDbConnection conn = new OleDbConnection(_connString))
             {
-                PrepareCommand(cmd, conn, null, cmdText, cmdParsms);
+                PrepareCommand(cmd, conn, null, cmdText, cmdParms);
                 object val = cmd.ExecuteScalar();
                 cmd.Parameters.Clear();
                 return val;
@@ -106,16 +106,16 @@ namespace ElriLor.Data.OleProvider
         /// 执行一个sql语句block
         /// </summary>
         /// <param name="cmdText">执行自定义的cmd命令，返回一个sqlReader</param>
-        /// <param name="cmdParsms">参数集</param>
+        /// <param name="cmdParms">参数集</param>
         /// <returns></returns>
-        public static OleDbDataReader ExecuteReader(string cmdText, OleDbParameter[] cmdParsms)
+        public static OleDbDataReader ExecuteReader(string cmdText, OleDbParameter[] cmdParms)
         {
             OleDbCommand cmd = new OleDbCommand();
             OleDbConnection conn = Conn;
             try
             {
                 ExecLog(cmdText);
-                PrepareCommand(cmd, conn, null, cmdText, cmdParsms);
+                PrepareCommand(cmd, conn, null, cmdText, cmdParms);
                 // CommandBehavior.CloseConnection hands the connection to the reader, so the
                 // caller must close or dispose the reader to release it.
                 OleDbDataReader reader = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
@@ -136,14 +136,14 @@ namespace ElriLor.Data.OleProvider
         /// 执行一个无返回值的sql语句block
         /// </summary>
         /// <param name="cmdText">执行自定义的cmd命令</param>
-        /// <param name="cmdParsms">参数集</param>
-        public static int ExecuteNonQuery(string cmdText, OleDbParameter[] cmdParsms)
+        /// <param name="cmdParms">参数集</param>
+        public static int ExecuteNonQuery(string cmdText, OleDbParameter[] cmdParms)
         {
             ExecLog(cmdText);
             OleDbCommand cmd = new OleDbCommand();
             using (OleDbConnection conn = new OleDbConnection(_connString))
             {
-                PrepareCommand(cmd, conn, null, cmdText, cmdParsms);
+                PrepareCommand(cmd, conn, null, cmdText, cmdParms);
                 int val = cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
                 return val;

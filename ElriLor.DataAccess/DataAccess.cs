@@ -9,7 +9,7 @@ namespace ElriLor.ProviderDbFactory
         /// The provider name is read once, when the class is first used, so changing the DbProvider
         /// setting needs an application restart to take effect.
         /// </summary>
-        private static readonly string path = ConfigurationManager.AppSettings["DbProvider"];
+        private static readonly string providerName = ConfigurationManager.AppSettings["DbProvider"];
 
         private DataAccess() { }
 
@@ -17,16 +17,16 @@ namespace ElriLor.ProviderDbFactory
         {
             // The assembly name doubles as the namespace prefix, so the provider type must live in
             // a namespace equal to its assembly name.
-            string className = path + ".ElriLorDataProvider";
+            string className = providerName + ".ElriLorDataProvider";
             // A missing type makes CreateInstance return null; the cast then passes and callers
             // get a null provider.
-            return (IBlog)Assembly.Load(path).CreateInstance(className);
+            return (IBlog)Assembly.Load(providerName).CreateInstance(className);
         }
 
         public static IPlus CreatePlusDbAccess()
         {
-            string className = path + ".CSPlusDataProvider";
-            return (IPlus)Assembly.Load(path).CreateInstance(className);
+            string className = providerName + ".CSPlusDataProvider";
+            return (IPlus)Assembly.Load(providerName).CreateInstance(className);
         }
     }
 }

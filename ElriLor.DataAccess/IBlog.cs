@@ -69,7 +69,7 @@ namespace ElriLor.ProviderDbFactory
 
         int DeleteBlog(int blogId);
 
-        int UpdateBlogCommnetCount(int blogId);
+        int UpdateBlogCommentCount(int blogId);
 
         /// <summary>
         /// Paging state and query count are properties, so one provider instance holds them between
@@ -87,7 +87,7 @@ namespace ElriLor.ProviderDbFactory
 
         int UpdateComment(CommentInfo model);
 
-        int DeleteComment(int commandId);
+        int DeleteComment(int commentId);
 
         UserInfo GetUser(int userId);
 

@@ -73,7 +73,7 @@ namespace ElriLor.Models
         /// <param name="nickName">昵称</param>
         /// <param name="modify">文章修改说明</param>
         /// <param name="from">文章来源</param>
-        /// <param name="formUrl">文章来源URL</param>
+        /// <param name="fromUrl">文章来源URL</param>
         /// <param name="content">文章内容</param>
         /// <param name="postTime">发表时间</param>
         /// <param name="hits">点击率</param>
@@ -84,7 +84,7 @@ namespace ElriLor.Models
         /// <param name="mode">文章类型</param>
         /// <param name="isComment">是否允许评论</param>
         /// <param name="sortInfo">文章分类</param>
-        public BlogInfo(int blogId, string title, int userId, string nickName, string modify, int from, string formUrl, string content, DateTime postTime, int hits, int comments, string weather, string mood, string tags, int mode, bool isComment, SortInfo sortInfo)
+        public BlogInfo(int blogId, string title, int userId, string nickName, string modify, int from, string fromUrl, string content, DateTime postTime, int hits, int comments, string weather, string mood, string tags, int mode, bool isComment, SortInfo sortInfo)
         {
             // Full form with content but no summary or TopLevel; Summary stays null and TopLevel
             // stays 0.
@@ -95,7 +95,7 @@ namespace ElriLor.Models
             _nickName = nickName;
             _modify = modify;
             _from = from;
-            _fromUrl = formUrl;
+            _fromUrl = fromUrl;
             _content = content;
             _postTime = postTime;
             _hits = hits;
@@ -107,7 +107,7 @@ namespace ElriLor.Models
             _mode = mode;
         }
 
-        public BlogInfo(int blogId, string title, int userId, string nickName, string modify, int from, string formUrl, string summary, string content, DateTime postTime, int hits, int comments, string weather, string mood, string tags, int mode, bool isComment, int topLevel, SortInfo sortInfo)
+        public BlogInfo(int blogId, string title, int userId, string nickName, string modify, int from, string fromUrl, string summary, string content, DateTime postTime, int hits, int comments, string weather, string mood, string tags, int mode, bool isComment, int topLevel, SortInfo sortInfo)
         {
             // The only overload that sets both summary and content plus TopLevel.
             _blogId = blogId;
@@ -117,7 +117,7 @@ namespace ElriLor.Models
             _nickName = nickName;
             _modify = modify;
             _from = from;
-            _fromUrl = formUrl;
+            _fromUrl = fromUrl;
             _summary = summary;
             _content = content;
             _postTime = postTime;

@@ -24,7 +24,7 @@ namespace ElriLor.Models
             
 
             _master = "示例站长";
-            _masterEamil = "admin@blog.example";
+            _masterEmail = "admin@blog.example";
 
             _blogUrl = "http://blog.example";
             _icpUrl = "http://www.miibeian.gov.cn/";
@@ -93,7 +93,7 @@ namespace ElriLor.Models
         private int _autoSummarySize; //自动截取摘要的文章大小
 
         private string _master; //站长
-        private string _masterEamil; //站长email
+        private string _masterEmail; //站长email
         private string _emailHost;
         private string _emailUserName;
         private string _emailUserPass;
@@ -326,9 +326,8 @@ namespace ElriLor.Models
         /// </summary>
         public string MasterEmail
         {
-            // Backing field keeps its existing spelling; the property name is MasterEmail.
-            get { return _masterEamil; }
-            set { _masterEamil = value; }
+            get { return _masterEmail; }
+            set { _masterEmail = value; }
         }
 
         public string EmailHost

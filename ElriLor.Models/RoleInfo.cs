@@ -43,12 +43,12 @@ namespace ElriLor.Models
         /// Same as the three-argument overload but also stores the permission text as given, with
         /// no parsing.
         /// </summary>
-        public RoleInfo(int roleId, string roleName, string readme, string perminssion)
+        public RoleInfo(int roleId, string roleName, string readme, string permission)
         {
             _roleid = roleId;
             _rolename = roleName;
             _readme = readme;
-            _permission = perminssion;
+            _permission = permission;
         }
         #endregion
 

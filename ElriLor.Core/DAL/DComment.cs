@@ -24,17 +24,17 @@ namespace ElriLor.Core.DAL
 
         public int Save(CommentInfo info)
         {
-            int reslut;
+            int result;
             if (info.CommentId > 0)
             {
-                reslut = IDAL.UpdateComment(info);
+                result = IDAL.UpdateComment(info);
             }
             else
             {
-                reslut = IDAL.InsertComment(info);
+                result = IDAL.InsertComment(info);
             }
 
-            return reslut;
+            return result;
         }
 
         public List<CommentInfo> GetList(int pageIndex, int records, int pageSize, int blogId)
@@ -52,7 +52,7 @@ namespace ElriLor.Core.DAL
 
         public void UpdateBlogCommentCount(int blogId)
         {
-            IDAL.UpdateBlogCommnetCount(blogId);
+            IDAL.UpdateBlogCommentCount(blogId);
         }
 
         public static List<CommentInfo> GetLastCommentRank(int topN)

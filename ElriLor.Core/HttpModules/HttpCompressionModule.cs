@@ -93,7 +93,7 @@ namespace ElriLor.Core.HttpModules
         /// Reads the whole stream as gb2312 text, then collapses runs of spaces: four spaces are
         /// removed and two become one.
         /// </summary>
-        private MemoryStream GetFitler(Stream baseStream)
+        private MemoryStream GetFilter(Stream baseStream)
         {
             byte[] htmlDoc = new byte[baseStream.Length];
 
