@@ -15,8 +15,7 @@ namespace ElriLor.Core.DAL
 
         public UserInfo GetInfo(int userId)
         {
-            UserInfo retObj = IDAL.GetUser(userId);
-            return retObj;
+            return IDAL.GetUser(userId);
         }
 
         public int Save(UserInfo info)
@@ -53,8 +52,7 @@ namespace ElriLor.Core.DAL
 
         public UserInfo Login(string userName, string userPass, string userIp)
         {
-            UserInfo retObj = IDAL.GetUser(userName, userPass, userIp);
-            return retObj;
+            return IDAL.GetUser(userName, userPass, userIp);
         }
 
         public PageInfo PageInfo

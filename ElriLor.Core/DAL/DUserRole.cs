@@ -17,8 +17,7 @@ namespace ElriLor.Core.DAL
 
         public RoleInfo GetInfo(int userRoleId)
         {
-            RoleInfo retObj = IDAL.GetRole(userRoleId);
-            return retObj;
+            return IDAL.GetRole(userRoleId);
         }
 
         public int Save(RoleInfo info)

@@ -26,7 +26,6 @@ namespace ElriLor.Core.HttpModules
 
         public void Context_AuthenticateHandler(object sender, EventArgs e)
         {
-            HttpApplication app = (HttpApplication)sender;
         }
     }
 }

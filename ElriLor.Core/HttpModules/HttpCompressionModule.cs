@@ -103,9 +103,7 @@ namespace ElriLor.Core.HttpModules
 
             byte[] content = System.Text.Encoding.GetEncoding("gb2312").GetBytes(contents);
 
-            MemoryStream ms = new MemoryStream(content);
-
-            return ms;
+            return new MemoryStream(content);
         }
     }
 }

@@ -30,8 +30,6 @@ namespace ElriLor.Core.HttpModules
 
         void App_BeginRequest(object sender, EventArgs e)
         {
-            HttpApplication ctx = (HttpApplication)sender;
-              
         }
 
         void App_EndRequest(object sender, EventArgs e)

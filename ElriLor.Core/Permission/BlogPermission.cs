@@ -29,7 +29,7 @@ namespace ElriLor.Core.Permission
             {
                 return false;
             }
-            if (role.RoleId == 2)
+            if (role.RoleId == (int)Common.RoleId.SuperAdmin)
             {
                 return true;
             }

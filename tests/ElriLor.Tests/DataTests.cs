@@ -12,8 +12,7 @@ namespace ElriLor.Tests
     {
         private static BlogInfo NewPost(string title, int sortId, string tags)
         {
-            BlogInfo info = new BlogInfo(0, title, 1, "站长", "", 0, "", "摘要", "<p>正文</p>", DateTime.Now, 0, 0, "", "", tags, 1, true, 0, new SortInfo(sortId, ""));
-            return info;
+            return new BlogInfo(0, title, 1, "站长", "", 0, "", "摘要", "<p>正文</p>", DateTime.Now, 0, 0, "", "", tags, 1, true, 0, new SortInfo(sortId, ""));
         }
 
         private static int NewSort(string name)
