@@ -116,7 +116,7 @@ namespace ElriLor.Data.OleProvider
                 if (name.Length == 0)
                     continue;
                 if (OleHelper.ExecuteNonQuery("update Tag set Blogs = Blogs + 1 where Name = ?", Params(name)) == 0)
-                    OleHelper.ExecuteNonQuery("insert into Tag (Name, Blogs, CreatTime) values (?, ?, ?)", Params(name, 1, DateTime.Now));
+                    InsertTag(new TagInfo(0, name, 1));
                 result++;
             }
             return result;
